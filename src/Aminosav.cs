@@ -31,7 +31,7 @@ namespace feherje_console
         {
             try
             {
-                using (System.IO.StreamReader sr = new StreamReader("..\\..\\..\\..\\aminosav.txt"))
+                using (System.IO.StreamReader sr = new StreamReader("../../../../aminosav.txt"))
                 {
                     for (int i = 0; i < 20; i++)
                     {
@@ -92,7 +92,7 @@ namespace feherje_console
         {
             try
             {
-                using (System.IO.StreamReader sr = new StreamReader("..\\..\\..\\..\\bsa.txt"))
+                using (System.IO.StreamReader sr = new StreamReader("../../../../bsa.txt"))
                 {
                     string egysor;
                     n = 0;

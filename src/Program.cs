@@ -13,7 +13,7 @@ namespace feherje_console
             Console.ReadLine();
             // The result file sits four levels above the working directory, next to the input
             // files; it stays open until the end so both sections go into one file.
-            StreamWriter w = File.CreateText("..\\..\\..\\..\\eredmeny.txt");
+            StreamWriter w = File.CreateText("../../../../eredmeny.txt");
             // This must run before the loop below: it fills mt and sorts amin, so the file lists
             // residues by increasing mass.
             aminosav.Molekulatomeg();
