@@ -116,7 +116,7 @@ namespace feherje_console
         /// </summary>
         public void Osszegkeplet()
         {
-            for (int i = 1; i < n; i++)
+            for (int i = 0; i < n; i++)
             {
                 for (int j = 0; j < 20; j++)
                 {
@@ -148,7 +148,7 @@ namespace feherje_console
             int max = 0;
             int maxhossz = 0;
             int vhely;
-            int ahely = 0;
+            int ahely = -1;
             int hossz = 0;
             vhely = 0;
             for (i = 0; i < n; i++)
