@@ -132,9 +132,12 @@ namespace feherje_console
                 }
             }
             // Each peptide bond releases one water, so n-1 bonds remove 2(n-1) H and n-1 O. For
-            // n=3, that is 4 H and 2 O.
-            db[1] = db[1] - (n - 1) * 2;
-            db[2] = db[2] - (n - 1);
+            // n=3, that is 4 H and 2 O. An empty sequence has no bonds.
+            if (n > 0)
+            {
+                db[1] = db[1] - (n - 1) * 2;
+                db[2] = db[2] - (n - 1);
+            }
             Console.WriteLine("C {0} H {1} O {2} N {3} S {4}", db[0], db[1], db[2], db[3], db[4]);
         }
 

@@ -117,6 +117,8 @@ namespace feherje_console.Tests
             string[] sorok = Eredmeny();
             Assert.Equal("4. feladat", sorok[21]);
             Assert.Equal("C 8 H 15 O 4 N 3 S 1", sorok[22]);
+            // A broken bsa.txt leaves an empty sequence: no peptide bond, no water to take off.
+            Assert.Contains("C 0 H 0 O 0 N 0 S 0", Futtat(""));
         }
 
         [Fact]
